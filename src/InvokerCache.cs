@@ -62,6 +62,12 @@ namespace App.Dynamic
             GC.SuppressFinalize(this);
         }
 
+        private void Dispose(bool disposing)
+        {
+            if (disposing)
+                invokers.Clear();
+        }
+
         public static object Invoke(int id, object instance, params object[] args)
         {
             Invoker invoker = null;
@@ -71,7 +77,7 @@ namespace App.Dynamic
             }
             catch (Exception ex)
             {
-                throw new InvalidOperationException(string.Format(StringResources.Get("", 63014), id, ex.Message), ex);
+                throw new InvalidOperationException(string.Format(StringResources.GetString("", 63014), id, ex.Message), ex);
             }
             try
             {
@@ -87,7 +93,7 @@ namespace App.Dynamic
 
         public static Stream OpenStream(string name) => OpenStreamCore(name);
 
-        private static Stream OpenStreamCore(string name) => null;
+        private static Stream OpenStreamCore(string name) => typeof(InvokerCache).Assembly.GetManifestResourceStream(name);
 
         private Invoker GetInvoker(int id)
         {
@@ -128,7 +134,7 @@ namespace App.Dynamic
             }
             catch (Exception ex)
             {
-                throw new InvalidOperationException(string.Format(StringResources.Get("", 59657), id, ex.ToString()), ex);
+                throw new InvalidOperationException(string.Format(StringResources.GetString("", 59657), id, ex.ToString()), ex);
             }
         }
     }

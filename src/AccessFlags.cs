@@ -1,0 +1,11 @@
+using System;
+
+namespace App.Dynamic
+{
+    [Flags]
+    internal enum AccessFlags
+    {
+        Resolved = 1,
+        Bound = 2
+    }
+}

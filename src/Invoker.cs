@@ -1,0 +1,7 @@
+namespace App.Dynamic
+{
+    internal interface Invoker
+    {
+        object Invoke(object instance, object[] args);
+    }
+}

@@ -1,0 +1,7 @@
+namespace App.Dynamic
+{
+	internal enum NodeKind
+	{
+		Indented
+	}
+}

@@ -1,0 +1,6 @@
+namespace App.Dynamic
+{
+    internal sealed class Resolver
+    {
+    }
+}
