@@ -8,7 +8,7 @@ namespace App.Dynamic
 {
     internal sealed partial class InvokerCache : IDisposable
     {
-        public static volatile InvokerCache Instance2;
+        public static volatile InvokerCache instance;
         private static readonly object creationLock;
         private ReaderWriterLock syncLock;
         private Dictionary<int, Invoker> invokers;
@@ -19,15 +19,15 @@ namespace App.Dynamic
         {
             get
             {
-                if (Instance2 == null)
+                if (instance == null)
                 {
                     try
                     {
                         Monitor.Enter(creationLock);
-                        if (Instance2 == null)
+                        if (instance == null)
                         {
-                            Instance2 = new InvokerCache();
-                            GC.SuppressFinalize(Instance2);
+                            instance = new InvokerCache();
+                            GC.SuppressFinalize(instance);
                         }
                     }
                     finally
@@ -35,13 +35,13 @@ namespace App.Dynamic
                         Monitor.Exit(creationLock);
                     }
                 }
-                return Instance2;
+                return instance;
             }
         }
 
         static InvokerCache()
         {
-            Instance2 = null;
+            instance = null;
             creationLock = new object();
         }
 
