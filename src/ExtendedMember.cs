@@ -2,7 +2,7 @@ namespace App.Dynamic
 {
     internal sealed class ExtendedMember : MethodMember
     {
-        public ExtraFlags Flags2;
+        public ExtraFlags ExtraFlags;
         public ParamDescriptor[] Overloads;
         public MethodSlot[] slots;
         public int Capacity;
@@ -12,52 +12,52 @@ namespace App.Dynamic
 
         public bool IsStatic
         {
-            get => (Flags2 & ExtraFlags.Static) == ExtraFlags.Static;
+            get => (ExtraFlags & ExtraFlags.Static) == ExtraFlags.Static;
             set
             {
                 switch (value)
                 {
-                    case false: Flags2 &= ~ExtraFlags.Static; break;
-                    default: Flags2 |= ExtraFlags.Static; break;
+                    case false: ExtraFlags &= ~ExtraFlags.Static; break;
+                    default: ExtraFlags |= ExtraFlags.Static; break;
                 }
             }
         }
 
         public bool IsVirtual
         {
-            get => (Flags2 & ExtraFlags.Virtual) == ExtraFlags.Virtual;
+            get => (ExtraFlags & ExtraFlags.Virtual) == ExtraFlags.Virtual;
             set
             {
                 switch (value)
                 {
-                    case false: Flags2 &= ~ExtraFlags.Virtual; break;
-                    default: Flags2 |= ExtraFlags.Virtual; break;
+                    case false: ExtraFlags &= ~ExtraFlags.Virtual; break;
+                    default: ExtraFlags |= ExtraFlags.Virtual; break;
                 }
             }
         }
 
         public bool IsHidden
         {
-            get => (Flags2 & ExtraFlags.Hidden) == ExtraFlags.Hidden;
+            get => (ExtraFlags & ExtraFlags.Hidden) == ExtraFlags.Hidden;
             set
             {
                 switch (value)
                 {
-                    case false: Flags2 &= ~ExtraFlags.Hidden; break;
-                    default: Flags2 |= ExtraFlags.Hidden; break;
+                    case false: ExtraFlags &= ~ExtraFlags.Hidden; break;
+                    default: ExtraFlags |= ExtraFlags.Hidden; break;
                 }
             }
         }
 
         public bool IsCacheable
         {
-            get => (Flags2 & ExtraFlags.Cacheable) == ExtraFlags.Cacheable;
+            get => (ExtraFlags & ExtraFlags.Cacheable) == ExtraFlags.Cacheable;
             set
             {
                 switch (value)
                 {
-                    case false: Flags2 &= ~ExtraFlags.Cacheable; break;
-                    default: Flags2 |= ExtraFlags.Cacheable; break;
+                    case false: ExtraFlags &= ~ExtraFlags.Cacheable; break;
+                    default: ExtraFlags |= ExtraFlags.Cacheable; break;
                 }
             }
         }

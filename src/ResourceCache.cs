@@ -20,7 +20,7 @@ namespace App.Dynamic
                     // number, ExtraFlags, declaring type, name, return type, parameter types: a tab between each
                     string[] fields = line.Split('\t');
                     var member = new ExtendedMember(fields[3]);
-                    member.Flags2 = (ExtraFlags)Enum.Parse(typeof(ExtraFlags), fields[1]);
+                    member.ExtraFlags = (ExtraFlags)Enum.Parse(typeof(ExtraFlags), fields[1]);
                     member.Descriptor = Describe(fields[2]);
                     member.ReturnDescriptor = Describe(fields[4]);
                     member.Parameters = fields.Skip(5).Select(Describe).ToArray();
