@@ -108,8 +108,7 @@ namespace App.Dynamic
                 {
                     if (invokers.TryGetValue(id, out invoker))
                         return invoker;
-                    invoker = CreateInvoker(id);
-                    return invoker;
+                    return CreateInvoker(id);
                 }
                 finally
                 {
