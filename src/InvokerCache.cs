@@ -6,7 +6,7 @@ using System.Threading;
 
 namespace App.Dynamic
 {
-    internal sealed partial class InvokerCache : IDisposable
+    internal sealed class InvokerCache : IDisposable
     {
         public static volatile InvokerCache instance;
         private static readonly object creationLock;
